@@ -21,8 +21,9 @@ public class Program
 		//two minutes of play at the most
 		for (int f = 1; f <= 60 * 120 && player.inputEnabled == 0; f++) {
 			frame(t);
-			if (view(t) != seen) {
-				seen = view(t);
+			string now = view(t);
+			if (now != seen) {
+				seen = now;
 				Console.WriteLine((f / 60f).ToString("F2") + " s  " + seen);
 			}
 		}

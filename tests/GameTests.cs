@@ -40,8 +40,9 @@ public class GameTests
 			if (heard.ToString().Contains("porta_abrindo") && !seen.Contains("door")) {
 				seen.Add("door");
 			}
-			if (Program.view(t) != view) {
-				view = Program.view(t);
+			string now = Program.view(t);
+			if (now != view) {
+				view = now;
 				seen.Add(view);
 			}
 		}

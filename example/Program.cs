@@ -27,6 +27,8 @@ public class Program
 				Console.WriteLine((f / 60f).ToString("F2") + " s  " + seen);
 			}
 		}
+		//the fade's last step comes one frame after control is back
+		frame(t);
 		Console.WriteLine("Ambient light: " + RenderSettings.ambientLight);
 		Console.WriteLine("Glasses: " + t.oculos1.transform.position + " " + t.oculos2.transform.position + " " + t.oculos3.transform.position);
 		Console.WriteLine("Player control: " + player.inputEnabled);

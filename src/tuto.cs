@@ -226,7 +226,7 @@ public class tuto : MonoBehaviour
 	//clareamento escurecimento da tela
 	public virtual void dark (){
 		step++;
-		if (step < stepsToDark) {
+		if (step <= stepsToDark) {
 			//modifica a cor
 			finalColor = new Color(initColor.r + incColor.r*step, initColor.g + incColor.g*step, initColor.b + incColor.b*step);
 			RenderSettings.ambientLight = finalColor;

@@ -101,7 +101,7 @@ public class GameTests
 		Assert.Contains("porta_abrindo", heard.ToString());
 		for (int step = 1; step < t.stepsToDark + 10; step++) {
 			Program.frame(t);
-			int s = Math.Min(step, t.stepsToDark - 1);
+			int s = Math.Min(step, t.stepsToDark);
 			Func<float, float, float> toward = (init, end) => init + (end - init) / t.stepsToDark * s;
 			Color expected = new Color(toward(t.initColor.r, t.endColor.r), toward(t.initColor.g, t.endColor.g), toward(t.initColor.b, t.endColor.b));
 			Assert.Equal(expected, RenderSettings.ambientLight);

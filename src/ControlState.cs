@@ -1,14 +1,11 @@
 using System;
-using UnityEngine;
 
-#pragma warning disable 109
-
+/// <summary>
+/// States of a touch-control flow; reordering changes stored values.
+/// </summary>
 [Serializable()]
 public enum ControlState
 {
-	/// <summary>
-	/// States of a touch-control flow; reordering changes stored values.
-	/// </summary>
 	WaitingForFirstTouch,
 	WaitingForSecondTouch,
 	MovingCharacter,

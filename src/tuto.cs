@@ -252,10 +252,10 @@ public class tuto : MonoBehaviour
 	}
 
 	//controles do personagem do jogador
-	public virtual void enableInput (int booleane){
+	public virtual void enableInput (int inputEnabled){
 		// Requires an object named "Player" with a FirstPersonControl component in the scene.
 		GameObject obj = GameObject.Find("Player");
-		obj.GetComponent<FirstPersonControl>().inputEnabled = booleane;
+		obj.GetComponent<FirstPersonControl>().inputEnabled = inputEnabled;
 	}
 
 	//abaixa os óculos até a posição original
